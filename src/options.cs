@@ -83,8 +83,8 @@ namespace Luckymeter
                 ComboBox1.DisplayMember = "player";
                 ComboBox1.ValueMember = "player_id";
                 // This must come after DataSource and ValueMember are set, or the saved player ID
-                // cannot be matched to a row.
-                ComboBox1.SelectedValue = connect.playerID;
+                // cannot be matched to a row; the ID is saved as text, so it takes the column's type.
+                ComboBox1.SelectedValue = Convert.ChangeType(connect.playerID, connect.players.Columns["player_id"].DataType);
             }
             // This is called by hand so the date boxes are enabled and filled to match CheckBox2,
             // even if its state never changed during load.
@@ -156,7 +156,7 @@ namespace Luckymeter
                     // Each password character becomes two characters: a random filler from
                     // Chr(48..202), then the real code shifted by -(-1)^i*(4-i), where i is its
                     // 1-based position. So i=1 adds 3, i=2 subtracts 2, i=3 adds 1, i=4 leaves it,
-                    // i=5 adds 1.
+                    // i=5 subtracts 1.
                     hlp1 = 1; hlp = connect.PGpsw.Length;
 
                     for (int i = hlp1; i <= hlp; i++) {
@@ -265,6 +265,8 @@ namespace Luckymeter
                     e.Cancel = true;
                 }
                 else {
+                    // Application.Exit raises Closing again, which must not ask a second time.
+                    Closing -= options_Closing;
                     Application.Exit();
                 }
             }
