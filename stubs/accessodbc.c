@@ -1,15 +1,19 @@
 /* Stand-in for the Microsoft Access ODBC driver, which no machine here has. unixODBC loads it under
    the name dbconn() uses; every ODBC call goes on to Debian's SQLite ODBC driver, and an SQLite
    database file stands for the .mdb. Only what differs between the two is changed here: DBQ=<file>
-   becomes Database=<file>, a file that is missing or is not a database fails at connect as with
-   Access (the SQLite driver would create or accept it), and Access's + string joining outside
-   quoted text becomes ||. */
+   becomes Database=<file>, a file that is missing or is not a database fails at connect with its
+   reason, as with Access (the SQLite driver would create or accept it), and Access's + string
+   joining outside quoted text becomes ||. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <sql.h>
+
+/* The connection whose file was refused, and why, until unixODBC has read the reason. */
+static SQLHDBC refused;
+static char reason[600];
 
 static int isdatabase(const char *file)
 {
@@ -34,6 +38,10 @@ SQLRETURN SQL_API SQLDriverConnect(SQLHDBC hdbc, SQLHWND hwnd, SQLCHAR *in, SQLS
         sprintf(conv, "%.*sDatabase=%s", (int)(dbq - s), s, dbq + 4);
         if (isdatabase(file))
             ret = real(hdbc, hwnd, (SQLCHAR *)conv, SQL_NTS, out, outmax, outlen, completion);
+        else {
+            refused = hdbc;
+            snprintf(reason, sizeof reason, "[Access stand-in] not a database: %s", file);
+        }
         free(file);
     }
     free(conv);
@@ -65,4 +73,24 @@ SQLRETURN SQL_API SQLExecDirect(SQLHSTMT hstmt, SQLCHAR *sql, SQLINTEGER len)
     ret = real(hstmt, (SQLCHAR *)s, SQL_NTS);
     free(s);
     return ret;
+}
+
+/* unixODBC reads this driver's errors through SQLError, one a call, until SQL_NO_DATA. */
+SQLRETURN SQL_API SQLError(SQLHENV henv, SQLHDBC hdbc, SQLHSTMT hstmt, SQLCHAR *state, SQLINTEGER *native,
+                           SQLCHAR *text, SQLSMALLINT textmax, SQLSMALLINT *textlen)
+{
+    SQLRETURN (*real)(SQLHENV, SQLHDBC, SQLHSTMT, SQLCHAR *, SQLINTEGER *, SQLCHAR *, SQLSMALLINT, SQLSMALLINT *)
+        = dlsym(RTLD_NEXT, "SQLError");
+    if (hdbc != refused || hstmt)
+        return real(henv, hdbc, hstmt, state, native, text, textmax, textlen);
+    if (!*reason) {
+        refused = NULL;
+        return SQL_NO_DATA;
+    }
+    strcpy((char *)state, "HY000");
+    *native = 0;
+    snprintf((char *)text, textmax, "%s", reason);
+    *textlen = strlen(reason);
+    *reason = 0;
+    return SQL_SUCCESS;
 }
