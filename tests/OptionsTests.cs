@@ -10,20 +10,26 @@ using Xunit;
 namespace Luckymeter.Tests
 {
     // Each test is a new start of the program (with nothing saved unless it saves), its dialog shown
-    // as Main shows it; the message and file boxes it opens are answered from a timer.
+    // as Main shows it. A timer answers every message or file box that opens, so no test waits on one.
     public class OptionsTests : IDisposable
     {
         static readonly string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs"));
-        options form;
+        readonly Timer boxes = new Timer { Interval = 50 };
+        DialogResult answer = DialogResult.OK;
         string told;
+        int asked;
+        options form;
 
         public OptionsTests()
         {
+            boxes.Tick += AnswerBox;
+            boxes.Start();
             Registry.CurrentUser.DeleteSubKeyTree("Software\\LuckMeter", false);
             Restart();
         }
         public void Dispose()
         {
+            boxes.Dispose();
             form.Dispose();
         }
         void Restart()
@@ -46,38 +52,34 @@ namespace Luckymeter.Tests
             while (Form.ActiveForm != form)
                 Application.DoEvents();
         }
-        // Runs the action, answering the box it opens with the given result; told is the box's caption.
-        void Answering(DialogResult answer, Action action)
+        // Counts the boxes and keeps the caption in told; a file box opens the file named in it, a message box gets
+        // the answer set for it, or OK.
+        void AnswerBox(object sender, EventArgs e)
         {
-            told = null;
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) => {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal) {
-                        told = f.Text;
-                        Button open = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open");
-                        if (open != null)
-                            open.PerformClick();
-                        else
-                            f.DialogResult = answer;
-                        return;
-                    }
-            };
-            timer.Start();
-            action();
-            timer.Stop();
+            foreach (Form f in Application.OpenForms)
+                if (f.Modal) {
+                    told = f.Text;
+                    asked++;
+                    Button open = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open");
+                    if (open != null)
+                        open.PerformClick();
+                    else
+                        f.DialogResult = answer;
+                    answer = DialogResult.OK;
+                    return;
+                }
         }
         void OpenPostgres(string password)
         {
             form.TextBox4.Text = "tracker";
             form.TextBox5.Text = "tracker";
             form.TextBox6.Text = password;
-            Answering(DialogResult.OK, form.Button5.PerformClick);
+            form.Button5.PerformClick();
         }
         void OpenAccess(string file)
         {
             form.OpenFileDialog1.FileName = file;
-            Answering(DialogResult.OK, form.Button1.PerformClick);
+            form.Button1.PerformClick();
         }
 
         [Fact]
@@ -142,6 +144,7 @@ namespace Luckymeter.Tests
         {
             OpenPostgres("tracker");
             DataTable list = connect.players;
+            Assert.Null(told);
             OpenPostgres("wrong");
             Assert.Equal("Ошибка!", told);
             Assert.Same(list, form.ComboBox1.DataSource);
@@ -151,10 +154,11 @@ namespace Luckymeter.Tests
         [Fact]
         public void SaveAndOkWithNoDatabaseAreRefused()
         {
-            Answering(DialogResult.OK, form.Button3.PerformClick);
+            form.Button3.PerformClick();
             Assert.Equal("Предупреждение!", told);
             Assert.Null(Registry.CurrentUser.OpenSubKey("Software\\LuckMeter"));
-            Answering(DialogResult.OK, form.Button4.PerformClick);
+            told = null;
+            form.Button4.PerformClick();
             Assert.Equal("Предупреждение!", told);
             Assert.False(connect.optchanged);
             Assert.False(form.IsDisposed);
@@ -178,7 +182,7 @@ namespace Luckymeter.Tests
         public void CancelIsRefusedUntilTheSettingsAreApplied()
         {
             OpenPostgres("tracker");
-            Answering(DialogResult.OK, form.Button2.PerformClick);
+            form.Button2.PerformClick();
             Assert.Equal("Предупреждение!", told);
             Assert.False(form.IsDisposed);
             WaitActive();
@@ -196,7 +200,7 @@ namespace Luckymeter.Tests
             Assert.Equal(DateTime.Today, DateTime.Parse(form.TextBox3.Text));
             form.TextBox2.Focus();
             form.TextBox2.Text = "13/13/2025";
-            Answering(DialogResult.OK, () => form.TextBox3.Focus());
+            form.TextBox3.Focus();
             Assert.Equal("Предупреждение!", told);
             Assert.True(form.TextBox2.Focused);
             form.TextBox2.Text = "01/02/2025";
@@ -207,11 +211,13 @@ namespace Luckymeter.Tests
         [Fact]
         public void ClosingWithNoDatabaseAsksWhetherToQuit()
         {
-            Answering(DialogResult.OK, form.Close);
+            form.Close();
             Assert.Equal("Не выбрана БД!", told);
             Assert.False(form.IsDisposed);
-            Answering(DialogResult.Cancel, form.Close);
+            answer = DialogResult.Cancel;
+            form.Close();
             Assert.True(form.IsDisposed);
+            Assert.Equal(2, asked);
         }
     }
 }
