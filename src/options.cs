@@ -136,9 +136,9 @@ namespace Luckymeter
 
             if ((setparams())) {
                 if ((connect.regkey == null)) {
-                    // CreateSubKey's result is not kept; the key is opened again with write access
+                    // CreateSubKey's result is closed; the key is opened again with write access
                     // so SetValue can work.
-                    Registry.CurrentUser.CreateSubKey("Software\\LuckMeter");
+                    Registry.CurrentUser.CreateSubKey("Software\\LuckMeter").Close();
 
                     connect.regkey = Registry.CurrentUser.OpenSubKey("Software\\LuckMeter", true);
                 }
