@@ -70,6 +70,7 @@ namespace Luckymeter
                 newconn.Open();
             }
             catch (Exception ex) {
+                newconn.Dispose();
                 MessageBox.Show("Не удалось открыть базу данных:\n" + ex.Message, "Ошибка!");
                 return false;
             }
