@@ -44,10 +44,10 @@ namespace Luckymeter
             PGuser = (string)regkey.GetValue("PGuser");
             // Undoes Button3_Click's encoding: odd characters are filler, and the i-th real one
             // was shifted by -(-1)^i*(4-i).
-            string hlp = (string)regkey.GetValue("PGpsw");
+            string encoded = (string)regkey.GetValue("PGpsw");
             PGpsw = "";
-            for (int i = 1; i <= hlp.Length / 2; i++)
-                PGpsw += Strings.Chr((int)Math.Round(Strings.Asc(hlp[2 * i - 1]) + Math.Pow(-1, i) * (4 - i)));
+            for (int i = 1; i <= encoded.Length / 2; i++)
+                PGpsw += Strings.Chr((int)Math.Round(Strings.Asc(encoded[2 * i - 1]) + Math.Pow(-1, i) * (4 - i)));
             postgre = Conversions.ToBoolean(regkey.GetValue("Postgre"));
             if (postgre)
                 pgconn();

@@ -131,8 +131,7 @@ namespace Luckymeter
         }
         private void Button3_Click(System.Object sender, System.EventArgs e)
         {
-            int hlp, hlp1;
-            string hlp2 = "";
+            string encoded = "";
 
             if ((setparams())) {
                 if ((connect.regkey == null)) {
@@ -157,18 +156,16 @@ namespace Luckymeter
                     // Chr(48..202), then the real code shifted by -(-1)^i*(4-i), where i is its
                     // 1-based position. So i=1 adds 3, i=2 subtracts 2, i=3 adds 1, i=4 leaves it,
                     // i=5 subtracts 1.
-                    hlp1 = 1; hlp = connect.PGpsw.Length;
-
-                    for (int i = hlp1; i <= hlp; i++) {
+                    for (int i = 1; i <= connect.PGpsw.Length; i++) {
                         // Rnd is not seeded here, so the filler characters only pad the output;
                         // reading the value back must skip every odd position.
-                        hlp2 += (Strings.Chr((int)Math.Round(Conversion.Int(155 * VBMath.Rnd() + 48)))).ToString()
+                        encoded += Strings.Chr((int)Conversion.Int(155 * VBMath.Rnd() + 48)).ToString()
                                 + Strings.Chr((int)Math.Round(Strings.Asc(connect.PGpsw.Substring(i-1, 1))-Math.Pow(-1, i)*(4-i)));
                     }
                 }
                 // This runs even when PGpsw is null, so PGpsw is always written; with no password
                 // it is stored as an empty string.
-                connect.regkey.SetValue("PGpsw", hlp2);
+                connect.regkey.SetValue("PGpsw", encoded);
                 connect.regkey.SetValue("Postgre", connect.postgre);
                 connect.optchanged = true;
                 ActiveForm.Close();
