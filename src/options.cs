@@ -9,7 +9,7 @@ using System.Data.Odbc;
 
 namespace Luckymeter
 {
-    public partial class options : System.Windows.Forms.Form
+    public partial class options : Form
     {
 
         internal Label Label1;
@@ -48,7 +48,7 @@ namespace Luckymeter
         {
             // The saved settings are only shown when a registry key and a player exist; otherwise
             // the form opens with designer defaults and only the date-filter state is applied.
-            if (!(connect.regkey == null) & !(connect.playerID == null)) {
+            if (connect.regkey != null && connect.playerID != null) {
                 CheckBox1.Checked = connect.usealiases;
                 RadioButton1.Checked = connect.gametype;
                 RadioButton2.Checked = !connect.gametype;
@@ -90,11 +90,11 @@ namespace Luckymeter
             // even if its state never changed during load.
             CheckBox2_CheckedChanged(CheckBox2, e);
         }
-        private void Button2_Click(System.Object sender, System.EventArgs e)
+        private void Button2_Click(object sender, EventArgs e)
         {
             // A null playerID means the settings were never applied, so closing without them is
             // refused.
-            if ((connect.playerID == null)) {
+            if (connect.playerID == null) {
                 MessageBox.Show("Не могу выйти из 'Установок' пока они не будут запомнены", "Предупреждение!");
             }
             else {
@@ -102,9 +102,9 @@ namespace Luckymeter
                 ActiveForm.Close();
             }
         }
-        private void Button1_Click(System.Object sender, System.EventArgs e)
+        private void Button1_Click(object sender, EventArgs e)
         {
-            if ((OpenFileDialog1.ShowDialog() == DialogResult.OK)) {
+            if (OpenFileDialog1.ShowDialog() == DialogResult.OK) {
                 TextBox1.Text = OpenFileDialog1.FileName;
                 // dbname is set before dbconn() because the connection is built from it; on
                 // failure both the box and dbname are cleared.
@@ -129,12 +129,12 @@ namespace Luckymeter
                 }
             }
         }
-        private void Button3_Click(System.Object sender, System.EventArgs e)
+        private void Button3_Click(object sender, EventArgs e)
         {
             string encoded = "";
 
-            if ((setparams())) {
-                if ((connect.regkey == null)) {
+            if (setparams()) {
+                if (connect.regkey == null) {
                     // CreateSubKey's result is closed; the key is opened again with write access
                     // so SetValue can work.
                     Registry.CurrentUser.CreateSubKey("Software\\LuckMeter").Close();
@@ -151,7 +151,7 @@ namespace Luckymeter
                 connect.regkey.SetValue("PlayerID", connect.playerID);
                 connect.regkey.SetValue("PGname", connect.PGname);
                 connect.regkey.SetValue("PGuser", connect.PGuser);
-                if (!(connect.PGpsw == null)) {
+                if (connect.PGpsw != null) {
                     // Each password character becomes two characters: a random filler from
                     // Chr(48..202), then the real code shifted by -(-1)^i*(4-i), where i is its
                     // 1-based position. So i=1 adds 3, i=2 subtracts 2, i=3 adds 1, i=4 leaves it,
@@ -171,7 +171,7 @@ namespace Luckymeter
                 ActiveForm.Close();
             }
         }
-        private void Button4_Click(System.Object sender, System.EventArgs e)
+        private void Button4_Click(object sender, EventArgs e)
         {
 
             if (setparams()) {
@@ -184,7 +184,7 @@ namespace Luckymeter
 
             // Settings are taken only while a connection is open, so a player ID is never saved
             // without a database behind it.
-            if (connect.conn.State == System.Data.ConnectionState.Open) {
+            if (connect.conn.State == ConnectionState.Open) {
                 connect.PGname = TextBox4.Text;
                 connect.PGuser = TextBox5.Text;
                 connect.PGpsw = TextBox6.Text;
@@ -213,7 +213,7 @@ namespace Luckymeter
                 return false;
             }
         }
-        private void TextBox2_LostFocus(System.Object sender, System.EventArgs e)
+        private void TextBox2_LostFocus(object sender, EventArgs e)
         {
 
             // IsDate follows the current regional date format, so the valid input changes with the
@@ -226,7 +226,7 @@ namespace Luckymeter
                 TextBox2.Focus();
             }
         }
-        private void TextBox3_LostFocus(System.Object sender, System.EventArgs e)
+        private void TextBox3_LostFocus(object sender, EventArgs e)
         {
 
             if (!Information.IsDate(TextBox3.Text)) {
@@ -235,14 +235,14 @@ namespace Luckymeter
                 TextBox3.Focus();
             }
         }
-        private void CheckBox2_CheckedChanged(System.Object sender, System.EventArgs e)
+        private void CheckBox2_CheckedChanged(object sender, EventArgs e)
         {
             if (CheckBox2.Checked) {
                 TextBox2.Enabled = true;
                 TextBox3.Enabled = true;
-                if (("" == TextBox2.Text) | ("0" == TextBox2.Text))
+                if ("" == TextBox2.Text || "0" == TextBox2.Text)
                     TextBox2.Text = Conversions.ToString(DateAndTime.Today);
-                if (("" == TextBox3.Text) | ("0" == TextBox3.Text))
+                if ("" == TextBox3.Text || "0" == TextBox3.Text)
                     TextBox3.Text = Conversions.ToString(DateAndTime.Today);
             }
             else {
@@ -251,14 +251,14 @@ namespace Luckymeter
             }
         }
 
-        private void options_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void options_Closing(object sender, CancelEventArgs e)
         {
             // Closing without an open connection either cancels the close (OK) or exits the whole
             // program (Cancel), so the app never runs without a database.
-            if ((connect.conn.State != System.Data.ConnectionState.Open)) {
-                if ((MessageBox.Show(
+            if (connect.conn.State != ConnectionState.Open) {
+                if (MessageBox.Show(
 "Программа не сможет работать, пока не выбрана база Poker Tracker. Нажмите ОК, чтобы вернуться и выбрать базу. Нажмите Отмена, чтобы выйти из программы",
-"Не выбрана БД!", MessageBoxButtons.OKCancel) == DialogResult.OK)) {
+"Не выбрана БД!", MessageBoxButtons.OKCancel) == DialogResult.OK) {
                     e.Cancel = true;
                 }
                 else {
@@ -268,7 +268,7 @@ namespace Luckymeter
                 }
             }
         }
-        private void Button5_Click(System.Object sender, System.EventArgs e)
+        private void Button5_Click(object sender, EventArgs e)
         {
             // pgconn() reads these fields, so they are copied from the boxes before it is called.
             connect.PGname = TextBox4.Text; connect.PGuser = TextBox5.Text; connect.PGpsw = TextBox6.Text;
